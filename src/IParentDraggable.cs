@@ -1,0 +1,7 @@
+using UnityEngine.EventSystems;
+
+public interface IParentDraggable
+{
+    void handleOnPointerDown(PointerEventData eventData);
+    void handleOnDrag(PointerEventData eventData);
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class IconLauncher : MonoBehaviour
+{
+    /// <summary>
+    /// Sent to the scene when the icon is clicked, to name which program to start.
+    /// </summary>
+    public string program;
+
+    // Start is called once before the first execution of Update after the MonoBehaviour is created
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}
