@@ -13,7 +13,7 @@ public interface IParentDraggable
     public void handleOnDrag(PointerEventData eventData);
 }
 
-public class Program : MonoBehaviour, IParentDraggable
+public class Program : Programs.BaseProgram, IParentDraggable
 {
     public string uuid;
     public string title = "Untitled Program";
