@@ -54,6 +54,8 @@ public class DockController : MonoBehaviour
 
     void UpdateIconScales(Vector2 mousePos)
     {
+        // Each icon's own scale, with what its neighbours' bubbling adds on top.
+        float[] scales = new float[_dockIcons.Count];
         for (int i = 0; i < _dockIcons.Count; i++)
         {
             var icon = _dockIcons[i];
@@ -73,19 +75,22 @@ public class DockController : MonoBehaviour
                 if (i > 0)
                 {
                     float t2 = t * 0.5f;
-                    // The neighbour's scale can be set here and then overwritten when the loop
-                    // reaches it, so later icons win.
-                    _dockIcons[i - 1].ScaleIcon(Mathf.Lerp(icon.baseScale, icon.neighborScale, t2));
+                    scales[i - 1] += Mathf.Lerp(icon.baseScale, icon.neighborScale, t2) - icon.baseScale;
                 }
                 if (i < _dockIcons.Count - 1)
                 {
                     float t2 = t * 0.5f;
-                    _dockIcons[i + 1].ScaleIcon(Mathf.Lerp(icon.baseScale, icon.neighborScale, t2));
+                    scales[i + 1] += Mathf.Lerp(icon.baseScale, icon.neighborScale, t2) - icon.baseScale;
                 }
             }
 
             // Icons outside the threshold are set to 1, not to baseScale.
-            icon.ScaleIcon(scale);
+            scales[i] += scale;
+        }
+
+        for (int i = 0; i < _dockIcons.Count; i++)
+        {
+            _dockIcons[i].ScaleIcon(scales[i]);
         }
     }
 
