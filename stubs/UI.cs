@@ -2,7 +2,6 @@
 // only the members that the project's scripts and its example call.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
@@ -19,7 +18,7 @@ namespace UnityEngine.Events
 
         public void Invoke()
         {
-            foreach (var listener in _listeners.ToList()) { listener(); }
+            foreach (var listener in _listeners) { listener(); }
         }
 
         /// <summary>
