@@ -18,7 +18,7 @@ public static class Desktop
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         GameObject canvas = Build();
         EngineHost.Load(canvas);
-        Print(canvas.transform, new Vector2(), 0);
+        Print(canvas.transform, 0);
 
         string line;
         while ((line = Console.ReadLine()) != null)
@@ -39,7 +39,7 @@ public static class Desktop
                     Console.WriteLine($"Cannot read \"{line}\": the commands are mouse X Y, click X Y, drag X1 Y1 X2 Y2 and quit.");
                     continue;
             }
-            Print(canvas.transform, new Vector2(), 0);
+            Print(canvas.transform, 0);
         }
         EngineHost.Quit();
     }
@@ -108,10 +108,10 @@ public static class Desktop
     /// <summary>
     /// One line an object, indented by depth: screen position, size, scale and what it shows.
     /// </summary>
-    private static void Print(Transform node, Vector2 parentPosition, int depth)
+    private static void Print(Transform node, int depth)
     {
         var rectTransform = (RectTransform)node;
-        Vector2 position = parentPosition + rectTransform.localPosition;
+        Vector3 position = node.position;
         var text = node.GetComponent<TextMeshProUGUI>();
         var field = node.GetComponent<TMP_InputField>();
         var image = node.GetComponent<Image>();
@@ -119,7 +119,7 @@ public static class Desktop
         Console.WriteLine($"{new string(' ', depth * 2)}{node.name} at ({position.x:0.##}, {position.y:0.##}) size {rectTransform.sizeDelta.x:0.##}x{rectTransform.sizeDelta.y:0.##} scale {node.localScale.x:0.##}{shows}");
         for (int i = 0; i < node.childCount; i++)
         {
-            Print(node.GetChild(i), position, depth + 1);
+            Print(node.GetChild(i), depth + 1);
         }
     }
 }

@@ -44,8 +44,9 @@ namespace UnityEngine
 
         public static void Drag(float x1, float y1, float x2, float y2)
         {
-            Component hit = HitAt(new Vector2(x1, y1));
-            hit?.GetComponentInParent<IPointerDownHandler>()?.OnPointerDown(new PointerEventData { position = new Vector2(x1, y1) });
+            var press = new Vector2(x1, y1);
+            Component hit = HitAt(press);
+            hit?.GetComponentInParent<IPointerDownHandler>()?.OnPointerDown(new PointerEventData { position = press });
             hit?.GetComponentInParent<IDragHandler>()?.OnDrag(new PointerEventData { position = new Vector2(x2, y2) });
         }
 
