@@ -54,7 +54,7 @@ public class DockController : MonoBehaviour
 
     void UpdateIconScales(Vector2 mousePos)
     {
-        // Each icon's own scale, with what its neighbours' bubbling adds on top.
+        // Each icon's scale: the larger of its own and its neighbours' bubbling.
         float[] scales = new float[_dockIcons.Count];
         for (int i = 0; i < _dockIcons.Count; i++)
         {
@@ -75,17 +75,17 @@ public class DockController : MonoBehaviour
                 if (i > 0)
                 {
                     float t2 = t * 0.5f;
-                    scales[i - 1] += Mathf.Lerp(icon.baseScale, icon.neighborScale, t2) - icon.baseScale;
+                    scales[i - 1] = Mathf.Max(scales[i - 1], Mathf.Lerp(icon.baseScale, icon.neighborScale, t2));
                 }
                 if (i < _dockIcons.Count - 1)
                 {
                     float t2 = t * 0.5f;
-                    scales[i + 1] += Mathf.Lerp(icon.baseScale, icon.neighborScale, t2) - icon.baseScale;
+                    scales[i + 1] = Mathf.Max(scales[i + 1], Mathf.Lerp(icon.baseScale, icon.neighborScale, t2));
                 }
             }
 
             // Icons outside the threshold are set to 1, not to baseScale.
-            scales[i] += scale;
+            scales[i] = Mathf.Max(scales[i], scale);
         }
 
         for (int i = 0; i < _dockIcons.Count; i++)

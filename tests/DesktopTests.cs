@@ -36,7 +36,7 @@ public class DesktopTests
         Assert.Equal(new[] { -40f, 40f }, icons.Select(x => x.transform.localPosition.x));
 
         EngineHost.MoveMouse(600, 50);
-        Assert.True(icons[0].transform.localScale.x > icons[1].transform.localScale.x);
+        Assert.Equal(icons[0].hoverScale, icons[0].transform.localScale.x);
         Assert.True(icons[1].transform.localScale.x > 1f);
 
         EngineHost.MoveMouse(640, 400);
