@@ -103,7 +103,7 @@ namespace Game
         /// </summary>
         private int? GetVersionNumber(string fileName)
         {
-            var fileNameNoExt = Path.GetFileNameWithoutExtension(fileName);;
+            var fileNameNoExt = Path.GetFileNameWithoutExtension(fileName);
             int lastDashIndex = fileNameNoExt.LastIndexOf('-');
             
             int startIndex = lastDashIndex + 1;
