@@ -157,8 +157,7 @@ namespace Models
             var random = new System.Random();
             var bytes = new byte[16];
             random.NextBytes(bytes);
-            var ip = new IPAddress(bytes);
-            return ip.ToString();
+            return new IPAddress(bytes).ToString();
         }
 
         /// <summary>
