@@ -20,7 +20,7 @@ public class Program : Programs.BaseProgram, IParentDraggable
 
     private Vector2 _localPointerPosition;
 
-    private TMPro.TextMeshProUGUI _titleMesh;
+    private TextMeshProUGUI _titleMesh;
 
     private RectTransform _parentRectTransform; // The RectTransform of this panel.
     private Canvas _canvas; // The canvas this panel resides in.
@@ -31,7 +31,7 @@ public class Program : Programs.BaseProgram, IParentDraggable
 
     void Awake()
     {
-        _titleMesh = this.GetComponentInChildren<TMPro.TextMeshProUGUI>();
+        _titleMesh = this.GetComponentInChildren<TextMeshProUGUI>();
         // Only the first TextMeshPro text in the children is treated as the title; the title value
         // in use at Awake is the one shown.
         _titleMesh.text = title;
